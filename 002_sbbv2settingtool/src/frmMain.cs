@@ -384,12 +384,12 @@ namespace sbbv2_setting_tool
 
             switch (serErr)
             {
-                case CommandHandler.SerialRespError.CmdNotDefined:
-                case CommandHandler.SerialRespError.OpenError:
-                case CommandHandler.SerialRespError.CloseError:
+                case CommandHandler.SerialRespError.SerialPortFunctionError:
+                case CommandHandler.SerialRespError.SerialPortOpenError:
+                case CommandHandler.SerialRespError.SerialPortCloseError:
                     errmsg = Properties.strings.frmMain_serialCommError;
                     break;
-                case CommandHandler.SerialRespError.CmdError:
+                case CommandHandler.SerialRespError.ERR:
                     errmsg = Properties.strings.frmMain_serialCommCmdError;
                     break;
                 case CommandHandler.SerialRespError.FormatError:
@@ -398,7 +398,7 @@ namespace sbbv2_setting_tool
                 case CommandHandler.SerialRespError.TimeOut:
                     errmsg = Properties.strings.frmMain_serialCommTimeOut;
                     break;
-                case CommandHandler.SerialRespError.Input_Erorr:
+                case CommandHandler.SerialRespError.InputError:
                     errmsg = Properties.strings.frmMain_serialCommInputError;
                     break;
                 default:
