@@ -153,6 +153,17 @@ namespace Tests
         }
 
         [Fact]
+        public void HwHandlersOnTwoPortsStayApart()
+        {
+            var first = HwTest();
+            var second = new HWTestCommandHandler(new DeviceStandIn { FlashSize = "8388608" });
+            Assert.True(second.setSerialSettings(PortSettings));
+            string flashSize = string.Empty;
+            Assert.True(first.SPIFlashReadSize(ref flashSize));
+            Assert.Equal(device.FlashSize, flashSize);
+        }
+
+        [Fact]
         public void HwEsp32FirmwareUpdateMode()
         {
             Assert.True(HwTest().ESP32FWUpdateMode());

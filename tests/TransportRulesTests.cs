@@ -1,5 +1,6 @@
 using System.IO;
 using System.IO.Ports;
+using System.Reflection;
 using System.Text;
 using CommandHandler;
 using Xunit;
@@ -53,6 +54,8 @@ namespace Tests
         [Theory]
         [InlineData("LLFA01abc", SerialRespError.FrameDataSizeError, "LLFA0000000002")]
         [InlineData("LLFA02abc", SerialRespError.FormatError, "LLFA0000000003")]
+        [InlineData("LLFA01abc", SerialRespError.FormatError, "LLFAzz00000003")]
+        [InlineData("LLFA01abc", SerialRespError.FormatError, "LLFA000003")]
         public void LongDataFrameErrors(string frame, SerialRespError expected, string sizeFrame)
         {
             var handler = User(new ScriptedPort(sizeFrame, frame));
@@ -136,6 +139,18 @@ namespace Tests
             Assert.False(comm.SetSerialPortParameters(set));
             set = valid; set.packetReceiveTimeout = 0;
             Assert.False(comm.SetSerialPortParameters(set));
+        }
+
+        [Fact]
+        public void SerialPortCommKeepsTheBytesAfterTheCarriageReturn()
+        {
+            var comm = new SerialPortComm(new SerialPort());
+            SerialPortComm.RcvBuffer = Encoding.ASCII.GetBytes("SSO\rSS");
+            typeof(SerialPortComm).GetMethod("checkDelimiter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(comm, null);
+            string packet = string.Empty;
+            Assert.True(comm.getPacket(ref packet));
+            Assert.Equal("SSO", packet);
+            Assert.Equal("SS", Encoding.ASCII.GetString(SerialPortComm.RcvBuffer));
         }
 
         [Fact]

@@ -6,10 +6,9 @@ namespace CommandHandler
     public class HWTestCommandHandler
     {
         /// <summary>
-        /// Static and separate from UserSettingCommandHandler's field; still, a new
-        /// HWTestCommandHandler replaces it for all instances of this class.
+        /// Each handler has its own transport, so handlers on different ports stay apart.
         /// </summary>
-        internal static SerialDataTransport _spTransport;
+        internal SerialDataTransport _spTransport;
 
         internal const string cmdEnterSettingMode = "ET";   //device mode to setting command
         internal const string cmdExitSettingMode = "FN";    //device mode to normal working
@@ -41,7 +40,6 @@ namespace CommandHandler
         /// </example>
         public HWTestCommandHandler(ISerialPort serialPort)
         {
-            // This overwrites the shared static transport for every HWTestCommandHandler instance.
             _spTransport = new SerialDataTransport(serialPort);
         }
         

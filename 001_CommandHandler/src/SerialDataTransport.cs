@@ -17,10 +17,9 @@ namespace CommandHandler
     public class SerialDataTransport
     {
         /// <summary>
-        /// Static, so every instance shares the most recently supplied port; constructing a second
-        /// transport redirects the first one as well.
+        /// The port of this transport; a second transport does not redirect the first one.
         /// </summary>
-        internal static ISerialPort _spComm = null;
+        internal ISerialPort _spComm = null;
         internal enum CmdResp { None,OK, Error, Command, ShortData, LongData };
         #region response define
         /// <summary>
@@ -48,10 +47,10 @@ namespace CommandHandler
         internal int packetReceiveTimeout;
 
         /// <summary>
-        /// Static and shared like the port; each failing step overwrites it, so read it right after
+        /// Kept per transport like the port; each failing step overwrites it, so read it right after
         /// the call that returned false.
         /// </summary>
-        internal static SerialRespError TransportError;
+        internal SerialRespError TransportError;
 
         internal const int MaxPacketSize = 255;
         internal const int MaxShortDataSize = 250;
@@ -380,7 +379,12 @@ namespace CommandHandler
             if (!FrameReceive(cmd, sendSubcmd, ref KeepStr, tDataType, FirstFrame)) return false;
 
             //recive total size
-            int recvTotalSize = int.Parse(KeepStr.Substring(frameNolen, sizelen), System.Globalization.NumberStyles.HexNumber);
+            int recvTotalSize;
+            if (KeepStr.Length < frameNolen + sizelen || !int.TryParse(KeepStr.Substring(frameNolen, sizelen), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out recvTotalSize))
+            {
+                TransportError = SerialRespError.FormatError;
+                return false;
+            }
             if (tDataType == TypeResp.Binary)
             {
                 Framesize = MaxFrameSize >> 1;
@@ -601,10 +605,10 @@ namespace CommandHandler
             result = responseCheck(cmd, CmdResp.LongData, waitforType, ref data);
             if (!result) return false;
 
-            // The first two data characters are the frame number in hex; a non-hex value throws
-            // FormatException.
-            int f = int.Parse(data.Substring(0, frameNolen), System.Globalization.NumberStyles.HexNumber);
-            if (f != waitforFrameNo)
+            // The first two data characters are the frame number in hex; a non-hex value fails as a
+            // FormatError.
+            int f;
+            if (!int.TryParse(data.Substring(0, frameNolen), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out f) || f != waitforFrameNo)
             {
                 TransportError = SerialRespError.FormatError;
                 return false;
@@ -837,9 +841,13 @@ namespace CommandHandler
                 return false;
             }
 
-            // A valid but unexpected reply, such as "E", leaves TransportError as set by
-            // chkResponse; any other mismatch leaves it at OK.
-            if (retCmd != waitforSubCmd) return false;
+            // A valid but unexpected reply: "E" keeps the ERR set by chkResponse, any other is a
+            // FormatError.
+            if (retCmd != waitforSubCmd)
+            {
+                if (retCmd != CmdResp.Error) TransportError = SerialRespError.FormatError;
+                return false;
+            }
 
             if (waitforSubCmd == CmdResp.ShortData || waitforSubCmd == CmdResp.LongData)
             {

@@ -127,7 +127,8 @@ namespace CommandHandler
                 if (!checkSerialportParameters(serialSet)) return false;
 
                 // Open always creates a new SerialPort from the stored settings and replaces the
-                // one given to the constructor.
+                // one given to the constructor; a port still open is closed first.
+                if (myPort != null && myPort.IsOpen) Close();
                 myPort = new System.IO.Ports.SerialPort(serialSet.PortName, 
                                                         serialSet.BaudRate, 
                                                         serialSet.parity, 
@@ -197,14 +198,14 @@ namespace CommandHandler
         /// </summary>
         private void checkDelimiter()
         {
-            // Assumes the CR is the last byte received; all bytes except the last become the
-            // packet.
-            if (Array.IndexOf(RcvBuffer, Delimiter) >= 0)
+            // The bytes before the first CR become the packet; the bytes after it stay in the buffer.
+            int delimiterIndex = Array.IndexOf(RcvBuffer, Delimiter);
+            if (delimiterIndex >= 0)
             {
                 //pult CR and copy to command
-                Array.Resize(ref RcvCommand, RcvBuffer.Length - 1);
-                Array.Copy(RcvBuffer, 0, RcvCommand, 0, RcvBuffer.Length - 1);
-                Array.Resize(ref RcvBuffer, 0);
+                Array.Resize(ref RcvCommand, delimiterIndex);
+                Array.Copy(RcvBuffer, 0, RcvCommand, 0, delimiterIndex);
+                RcvBuffer = RcvBuffer.Skip(delimiterIndex + 1).ToArray();
                 commandReceived = true;
             }
         }

@@ -7,10 +7,9 @@ namespace CommandHandler
     public class UserSettingCommandHandler
     {
         /// <summary>
-        /// The field is static, so every instance shares one transport and each new constructor
-        /// call replaces it for all earlier instances.
+        /// Each handler has its own transport, so handlers on different ports stay apart.
         /// </summary>
-        internal static SerialDataTransport _spTransport;
+        internal SerialDataTransport _spTransport;
 
         //User Setting Command from Master
         internal const string cmdEnterSettingMode = "ET";   //device mode to setting command
@@ -52,8 +51,6 @@ namespace CommandHandler
         /// </example>
         public UserSettingCommandHandler(ISerialPort serialPort)
         {
-            // This overwrites the static transport, so a UserSettingCommandHandler built later
-            // redirects every existing instance to the new port.
             _spTransport = new SerialDataTransport(serialPort);
         }
 

@@ -7,9 +7,9 @@ namespace CommandHandler
     public class initSettingHandler
     {
         /// <summary>
-        /// Static: a new handler replaces the transport used by every existing handler.
+        /// Each handler has its own transport, so handlers on different ports stay apart.
         /// </summary>
-        internal static SerialDataTransport _spTransport;
+        internal SerialDataTransport _spTransport;
         #region setting command define
         //---------------------------------------------------------------------
         #region command

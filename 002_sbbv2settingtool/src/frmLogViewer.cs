@@ -255,8 +255,13 @@ namespace sbbv2_setting_tool
                     }));
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                // A folder that cannot be read leaves the list empty; say why.
+                Invoke(new Action(() =>
+                {
+                    MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }));
             }
             finally
             {

@@ -410,13 +410,13 @@ namespace sbbv2_setting_tool
         }
 
         /// <summary>
-        /// バージョンの文字列をUint16に変換
+        /// バージョンの文字列を数値に変換（各桁はUint16）
         /// </summary>
         /// <param name="strVer"></param>
         /// <returns>変換不能な場合は「-1」を返却する</returns>
-        private int versionToInt(string strVer)
+        private long versionToInt(string strVer)
         {
-            int reval = 0;
+            long reval = 0;
 
             try
             {
@@ -426,7 +426,7 @@ namespace sbbv2_setting_tool
                 int digit = 2;
                 foreach (var item in strArray)
                 {
-                    reval = reval + ((ushort.Parse(item) * (int)Math.Pow(10, digit)));
+                    reval = reval + ((ushort.Parse(item) * (long)Math.Pow(0x10000, digit)));
                     digit--;
                 }
 
@@ -449,11 +449,11 @@ namespace sbbv2_setting_tool
         private bool checkVersionStr(string strEeaVer, string strChkVer)
         {
             // EEA Version
-            int eeaVersion = versionToInt(strEeaVer);
+            long eeaVersion = versionToInt(strEeaVer);
             // 機能実装バージョン
-            int chkVersion = versionToInt(strChkVer);
+            long chkVersion = versionToInt(strChkVer);
 
-            if (eeaVersion < 0 || eeaVersion < 0) return false;
+            if (eeaVersion < 0 || chkVersion < 0) return false;
             if (eeaVersion >= chkVersion) return true;
 
             return false;
@@ -529,8 +529,10 @@ namespace sbbv2_setting_tool
                                     () => brtn = readLogFiles(LogFileNameList, folderPath)
                             );
 
-                            frmWait fm = new frmWait(Invoker, Properties.strings.frmMain_gui_LogReadingTitle, Properties.strings.frmMain_gui_LogReadingMsg);
-                            fm.ShowDialog();
+                            using (frmWait fm = new frmWait(Invoker, Properties.strings.frmMain_gui_LogReadingTitle, Properties.strings.frmMain_gui_LogReadingMsg))
+                            {
+                                fm.ShowDialog();
+                            }
 
                             if (brtn == true)
                             {
@@ -574,8 +576,10 @@ namespace sbbv2_setting_tool
                                         () => brtn = deleteLogFiles(LogFileNameList)
                                 );
 
-                                frmWait fm = new frmWait(Invoker, Properties.strings.frmMain_gui_LogDeletingTitle, Properties.strings.frmMain_gui_LogDeletingMsg);
-                                fm.ShowDialog();
+                                using (frmWait fm = new frmWait(Invoker, Properties.strings.frmMain_gui_LogDeletingTitle, Properties.strings.frmMain_gui_LogDeletingMsg))
+                                {
+                                    fm.ShowDialog();
+                                }
                                 if (brtn == true) msgstr = Properties.strings.frmMain_Log_Delete_Success;
                             }
                         }
@@ -677,7 +681,11 @@ namespace sbbv2_setting_tool
             string LogListFileName = Path.GetTempFileName();
             brtn = ser.GetLogList(LogListFileName);
 
-            if (brtn == false) return brtn;
+            if (brtn == false)
+            {
+                File.Delete(LogListFileName);
+                return brtn;
+            }
 
             string text = File.ReadAllText(LogListFileName);
             LogFileNameList = text.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
