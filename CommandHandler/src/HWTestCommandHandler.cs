@@ -35,7 +35,7 @@ namespace CommandHandler
         /// <param name="serialPort">serial port setting</param>
         /// <example>
         /// Example: using SerialPort Wrapping Interface Class
-        /// SerialPortUtil _port = new SerialPortUtil();
+        /// SerialPortComm _port = new SerialPortComm(new SerialPort());
         /// HWTestCommandHandler _handler = new HWTestCommandHandler(_port);
         /// </example>
         public HWTestCommandHandler(ISerialPort serialPort)

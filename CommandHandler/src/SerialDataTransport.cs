@@ -373,7 +373,7 @@ namespace CommandHandler
             // command.
             if (!string.IsNullOrEmpty(readFileName))
             {
-                sendSubcmd = "DA" + readFileName;
+                sendSubcmd = CmdShortData + CmdCommand + readFileName;
             }
 
             if (!FrameReceive(cmd, sendSubcmd, ref KeepStr, tDataType, FirstFrame)) return false;
@@ -564,7 +564,7 @@ namespace CommandHandler
         private bool FrameSend(string cmd, TypeResp tDataType, int FrameNo, string data)
         {
             string subcmd = string.Empty;
-            bool result = false; ;
+            bool result = false;
             if (tDataType == TypeResp.Binary)
             {
                 subcmd = TypeBinary;
@@ -634,7 +634,7 @@ namespace CommandHandler
         {
             UInt16 crc = 0xFFFF;
             int i, j;
-            for (i = 0; i < (int)data.Length; i++)
+            for (i = 0; i < data.Length; i++)
             {
                 crc ^= (UInt16)(data[i] << 8);
                 for (j = 0; j < 8; j++)
@@ -755,7 +755,7 @@ namespace CommandHandler
             }
 
             //check command
-            string recvcmd = receivedPacket.Substring(cmdlen - cmdlen, cmdlen);
+            string recvcmd = receivedPacket.Substring(0, cmdlen);
             if (Sendcmd != recvcmd)
             {
                 TransportError = SerialRespError.FormatError;
@@ -824,11 +824,10 @@ namespace CommandHandler
         private bool responseCheck(string sendcmd, CmdResp waitforSubCmd, TypeResp waitforType, ref string data)
         {
             string response = string.Empty;
-            var timeout = packetReceiveTimeout;
             // Clears the previous error so a failure reported later belongs to this exchange.
             TransportError = SerialRespError.None;
 
-            TransportError = WaitForResponse(ref response, timeout);
+            TransportError = WaitForResponse(ref response, packetReceiveTimeout);
 
             if (TransportError != SerialRespError.OK)
             {

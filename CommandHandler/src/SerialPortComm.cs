@@ -158,7 +158,7 @@ namespace CommandHandler
 
                 // DataReceived runs on a thread-pool thread and writes the shared static buffers
                 // that getPacket reads.
-                myPort.DataReceived += new SerialDataReceivedEventHandler(tmpDataRcvEvent);
+                myPort.DataReceived += tmpDataRcvEvent;
                 myPort.ErrorReceived += new SerialErrorReceivedEventHandler(ErrorReceived);
             }
             catch (Exception)

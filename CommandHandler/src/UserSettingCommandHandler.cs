@@ -46,7 +46,7 @@ namespace CommandHandler
         /// <param name="serialPort">ISerialPort setting</param>
         /// <example>
         /// Example: using SerialPort Wrapping Interface Class
-        /// SerialPortUtil _port = new SerialPortUtil();
+        /// SerialPortComm _port = new SerialPortComm(new SerialPort());
         /// UserSettingCommandHandler _handler = new UserSettingCommandHandler(_port);
         /// </example>
         public UserSettingCommandHandler(ISerialPort serialPort)
@@ -234,8 +234,7 @@ namespace CommandHandler
         /// <returns>previous error code</returns>
         public SerialRespError GetErrorCode()
         {
-            // Returns the error recorded by the transport from the last command, which is shared
-            // by all instances.
+            // Returns the error recorded by this handler's transport from the last command.
             return _spTransport.GetErrorCode();
         }
 

@@ -32,7 +32,7 @@ namespace CommandHandler
         /// <summary>
         /// 16384 bytes.
         /// </summary>
-        internal const int MaxtDeviceBundleSize = 1024*16;
+        internal const int MaxDeviceBundleSize = 1024*16;
 
         /// <summary>
         /// The information must be exactly 19 characters that long.TryParse accepts, such as digits
@@ -100,7 +100,7 @@ namespace CommandHandler
         public bool SetDeviceBundle(string filePath)
         {
             // Binary file, so no ASCII check; the size limit applies to the raw byte count.
-            if (!_spTransport.CheckFileSizeAndASCII(filePath, MaxtDeviceBundleSize, false)) return false;
+            if (!_spTransport.CheckFileSizeAndASCII(filePath, MaxDeviceBundleSize, false)) return false;
             return _spTransport.LongFileSend(cmdDeviceBundle, filePath, TypeResp.Binary);
         }
         public bool SetLicenseKey(string filePath)
