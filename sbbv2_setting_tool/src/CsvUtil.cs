@@ -132,10 +132,9 @@ namespace sbbv2_setting_tool {
             if(data.Count == 0) {
                 return false;
             }
-            var items2 = data.ToArray();
             // The blank row takes the column count of the last row, e.g. a last row of
             // {"a","b","c"} adds {"","",""}.
-            int dataColCnt = ((string[])items2.GetValue(items2.Length - 1)).Length;
+            int dataColCnt = ((string[])data[data.Count - 1]).Length;
             string[] emptyRow = Enumerable.Repeat("", dataColCnt).ToArray();
             data.Add(emptyRow);
             return true;
@@ -144,8 +143,8 @@ namespace sbbv2_setting_tool {
         private string AddColumns(string[] ColumnList) {
             string BufString = string.Empty;
 
-            for (long idx = ColumnList.GetLowerBound(0); idx <= ColumnList.GetUpperBound(0); idx++) {
-                string tempField = EncloseDoubleQuotesIfNeed(ColumnList[Convert.ToInt32(idx)]);
+            for (int idx = ColumnList.GetLowerBound(0); idx <= ColumnList.GetUpperBound(0); idx++) {
+                string tempField = EncloseDoubleQuotesIfNeed(ColumnList[idx]);
                 BufString += tempField;
                 if (idx != ColumnList.GetUpperBound(0)) {
                     BufString += ",";

@@ -22,10 +22,10 @@ namespace sbbv2_setting_tool
         {
             private string name;
             private string value;
-            public ListItem(string v1, string v2)
+            public ListItem(string name, string value)
             {
-                name = v1;
-                value = v2;
+                this.name = name;
+                this.value = value;
             }
 
             public override string ToString()

@@ -58,7 +58,7 @@ namespace sbbv2_setting_tool
         {
             InitializeComponent();
 
-            System.Threading.Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.CurrentCulture;
+            Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.CurrentCulture;
 
             FileVersionInfo info = FileVersionInfo.GetVersionInfo(Assembly.GetEntryAssembly().Location);
             this.Text = Properties.strings.AppName + " ver: " + string.Format("{0}.{1}.{2}", info.ProductMajorPart, info.ProductMinorPart, info.ProductBuildPart);
@@ -145,7 +145,7 @@ namespace sbbv2_setting_tool
                 return;
             }
 
-            RwButonAction(SetAction.Wifi, stat);
+            RwButtonAction(SetAction.Wifi, stat);
         }
 
         /// <summary>
@@ -156,7 +156,7 @@ namespace sbbv2_setting_tool
         private void btnVersionRead_Click(object sender, EventArgs e)
         {
             txtboxEEAversion.Text = string.Empty;
-            RwButonAction(SetAction.Version, SetRw.Read);
+            RwButtonAction(SetAction.Version, SetRw.Read);
         }
 
         /// <summary>
@@ -166,7 +166,7 @@ namespace sbbv2_setting_tool
         /// <param name="e"></param>
         private void btnReadAllDeviceLog_Click(object sender, EventArgs e)
         {
-            RwButonAction(SetAction.ReadLogs, SetRw.Read);
+            RwButtonAction(SetAction.ReadLogs, SetRw.Read);
         }
 
         /// <summary>
@@ -176,7 +176,7 @@ namespace sbbv2_setting_tool
         /// <param name="e"></param>
         private void btnDeleteAllDeviceLog_Click(object sender, EventArgs e)
         {
-            RwButonAction(SetAction.DeleteLogs, SetRw.Write);
+            RwButtonAction(SetAction.DeleteLogs, SetRw.Write);
         }
 
         /// <summary>
@@ -222,7 +222,7 @@ namespace sbbv2_setting_tool
         {
             radioTermOn.Checked = false;
             radioTermOff.Checked = false;
-            RwButonAction(SetAction.DebugOutput, SetRw.Read);
+            RwButtonAction(SetAction.DebugOutput, SetRw.Read);
         }
 
         /// <summary>
@@ -239,7 +239,7 @@ namespace sbbv2_setting_tool
                 return;
             }
 
-            RwButonAction(SetAction.DebugOutput, SetRw.Write);
+            RwButtonAction(SetAction.DebugOutput, SetRw.Write);
         }
 
         /// <summary>
@@ -461,7 +461,7 @@ namespace sbbv2_setting_tool
 
         private async void SetGetSetting(SetAction act, SetRw rw)
         {
-            dynamic brtn = null;
+            bool brtn = false;
             string strRead = string.Empty;
             string strWrite = string.Empty;
             string msgstr = string.Empty;
@@ -785,7 +785,7 @@ namespace sbbv2_setting_tool
             return SetRw.None;
         }
 
-        private void RwButonAction(SetAction act, SetRw rw)
+        private void RwButtonAction(SetAction act, SetRw rw)
         {
             if (!isSerialPortExist()) return; // シリアル設定チェック
             if (!setSerialSettings()) return; // シリアル通信オブジェクトへの設定
